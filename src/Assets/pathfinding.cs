@@ -24,7 +24,6 @@ public class pathfinding : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		float dist = Vector3.Distance(myTransform.position, target.position); 
 		float step = moveSpeed * Time.deltaTime;
 		myTransform.position = Vector3.MoveTowards(myTransform.position,target.position, step); 
 	}
