@@ -35,17 +35,15 @@ public class enemy : MonoBehaviour {
 	yDir=-1;
 
 	if(Mathf.Abs(endX- this.transform.position.x) > Mathf.Abs(endY - this.transform.position.y)){
-		float temp=this.transform.position.x+xDir;
-		Vector3 play=this.transform.position;
-		play.x=temp;
-		this.transform.position=play;
+		Vector3 pos=this.transform.position;
+		pos.x=pos.x+xDir;
+		this.transform.position=pos;
 	}
 	else
 	{
-		float temp=this.transform.position.y+yDir;
-		Vector3 play=this.transform.position;
-		play.y=temp;
-		this.transform.position=play;
+		Vector3 pos=this.transform.position;
+		pos.y=pos.y+yDir;
+		this.transform.position=pos;
 	}
 	count=0;
 		}
