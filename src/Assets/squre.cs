@@ -33,8 +33,7 @@ public class squre : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		Vector3 pos;
-		pos=transform.position;
+		Vector3 pos=transform.position;
 
 		this.count=this.count+1;
 
@@ -83,8 +82,6 @@ public class squre : MonoBehaviour {
 			print("hit enemy");
 		Vector3 reset = this.transform.position;
 		reset.x = this.startX;
-		this.transform.position = reset;
-		reset = this.transform.position;
 		reset.y = this.startY;
 		this.transform.position = reset;
 		}
