@@ -18,16 +18,16 @@ public class tilescript : MonoBehaviour {
 		this.cells = new GameObject[(int)columns, (int)rows];
 		this.coinloc = new int[(int)columns,(int)rows];
 		
-		float i = 0;
-		float j = 0;
+		int i = 0;
+		int j = 0;
 		
 		for (i = 0; i < columns; i += 1) {
 			for (j = 0; j < rows; j += 1) {
-				this.cells[(int)i,(int)j] = (GameObject) Instantiate(prefab, new Vector3(i+0.5f,-1*j+-0.5f,0), Quaternion.identity);
-				this.cells[(int)i,(int)j].layer = 3;
-				this.addCollider(this.cells[(int)i,(int)j]);
-				this.cells[(int)i,(int)j].tag = "tile";
-				this.coinloc[(int)i,(int)j]=0;
+				this.cells[i,j] = (GameObject) Instantiate(prefab, new Vector3(i+0.5f,-j-0.5f,0), Quaternion.identity);
+				this.cells[i,j].layer = 3;
+				this.addCollider(this.cells[i,j]);
+				this.cells[i,j].tag = "tile";
+				this.coinloc[i,j]=0;
 			}
 		}
 		int x;
